@@ -34,7 +34,7 @@ public class LevelExitListener : MonoBehaviour
         manager = GameObject.Find("Manager");
 
         #region Menu logic
-        if (gameObject.name.Equals("btnCancel"))
+        if (gameObject.name.Equals("btn_Cancel"))
         {
             SingeltonBase<SubMenuManager>.Instance.EnableBackground();
         }

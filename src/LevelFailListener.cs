@@ -72,7 +72,7 @@ public class LevelFailListener : MonoBehaviour
             SingeltonBase<SoundManager>.Instance.UnMuteMusic();
 
         Time.timeScale = 1;
-        Destroy(GameObject.FindWithTag("LevelComplete"));
+        Destroy(GameObject.FindWithTag("LevelFail"));
         Resources.UnloadUnusedAssets();
     }
 
@@ -83,7 +83,7 @@ public class LevelFailListener : MonoBehaviour
     /// </summary>
     private void ShowSkipMenu()
     {
-        if ((UserPrefs.currentLevel + 1) > 18)
+        if ((UserPrefs.currentLevel + 1) >= 18)
         {
             if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length && UserPrefs.episodeUnlockArray[UserPrefs.currentEpisode] == false)
             {
@@ -95,7 +95,7 @@ public class LevelFailListener : MonoBehaviour
                 Application.LoadLevel("MenuScene");
             }
         }
-        else if ((UserPrefs.currentLevel + 1) <= UserPrefs.unlockLevelsArrays[(UserPrefs.currentEpisode - 1)])
+        else if ((UserPrefs.currentLevel + 1) < UserPrefs.unlockLevelsArrays[(UserPrefs.currentEpisode - 1)])
         {
             NextLevel();
         }
@@ -116,7 +116,7 @@ public class LevelFailListener : MonoBehaviour
     {
         // Moving to a new episode saves currentLevel 0, but LevelOfNextEp then adds 1 in memory,
         // so play resumes at level 1.
-        if ((UserPrefs.currentLevel + 1) > 18)
+        if ((UserPrefs.currentLevel + 1) >= 18)
         {
             if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length)
             {

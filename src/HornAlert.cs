@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class HornAlert : MonoBehaviour
+{
+    // Set by PauseResume while the game is paused.
+    public static bool gamePaused;
+}
