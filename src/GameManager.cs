@@ -23,12 +23,15 @@ public class GameManager : SingeltonBase<GameManager>
         ChangeState(soundState);
         previousGameState = currentGameState;
         currentGameState = gameState;
-        if (gameState == GameState.LEVELCOMPLETE)
-            Instantiate(Resources.Load("uGUIMenus/LevelComplete"));
-        else if (gameState == GameState.LEVELSKIP)
-            Instantiate(Resources.Load("uGUIMenus/LevelSkip"));
-        else if (gameState == GameState.OUTOFCOINS)
-            Instantiate(Resources.Load("uGUIMenus/OutOfCoins"));
+        string screen = gameState switch
+        {
+            GameState.LEVELCOMPLETE => "LevelComplete",
+            GameState.LEVELSKIP => "LevelSkip",
+            GameState.OUTOFCOINS => "OutOfCoins",
+            _ => null
+        };
+        if (screen != null)
+            Instantiate(Resources.Load("uGUIMenus/" + screen));
     }
 
     public GameState GetPreviousGameState()
