@@ -34,15 +34,15 @@ public class LevelCompleteListener : MonoBehaviour
         manager = GameObject.Find("Manager");
 
         #region  Unlock logic
-        // This only advances when the finished level was the newest unlocked one. For example,
-        // with currentLevel 4 and a value of 5, it becomes 6. Replaying an older level leaves it
-        // alone.
-        if (UserPrefs.unlockLevelsArrays[0] == UserPrefs.currentLevel + 1)
+        // This only advances the current episode's count when the finished level was the newest
+        // unlocked one. For example, with currentLevel 4 and a value of 5, it becomes 6. Replaying
+        // an older level leaves it alone.
+        if (UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1] == UserPrefs.currentLevel + 1)
         {
             // Finishing level 17 does not raise the count past the last level.
             if (UserPrefs.currentLevel < 17)
             {
-                UserPrefs.unlockLevelsArrays[0] += 1;
+                UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1] += 1;
             }
         }
         #endregion
@@ -121,6 +121,9 @@ public class LevelCompleteListener : MonoBehaviour
 
     public void onNextBtnClick()
     {
+        if (UserPrefs.isSound)
+            SingeltonBase<SoundManager>.Instance.UnMuteMusic();
+
         manager.GetComponent<PauseResume>().resumeGame();
         Time.timeScale = 1; SingeltonBase<AdsManager>.Instance.ShowMopubAdOnLevelEnd();
         Instantiate(Resources.Load(("uGUIMenus/Loading")));

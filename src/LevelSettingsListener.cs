@@ -101,15 +101,17 @@ public class LevelSettingsListener : MonoBehaviour
 
     public void SetMusic()
     {
-        // Toggles the same isSound flag as SetSound but leaves the sound button sprite unchanged.
+        // Toggles the same isSound flag as SetSound, so the sound button sprite follows it.
         if (UserPrefs.isSound)
         {
             UserPrefs.isSound = false;
+            btnSound.GetComponent<Image>().sprite = references.GetSprite("sound-off");
             SingeltonBase<SoundManager>.Instance.MuteMusic();
         }
         else
         {
             UserPrefs.isSound = true;
+            btnSound.GetComponent<Image>().sprite = references.GetSprite("sound-on");
             SingeltonBase<SoundManager>.Instance.UnMuteMusic();
         }
         UserPrefs.Save();

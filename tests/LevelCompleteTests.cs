@@ -30,6 +30,7 @@ public class LevelCompleteTests : SceneTest
 
         screen.onNextBtnClick();
         Engine.Step();
+        Assert.False(Sound.musicSource.mute);
         Assert.Equal(5, UserPrefs.currentLevel);
         Assert.Equal(Constants.totalFoodPerLevel[0, 5], Variables.currentMissionCount);
         Assert.Equal(GameManager.GameState.GAMEPLAY, Game.currentGameState);
@@ -44,6 +45,15 @@ public class LevelCompleteTests : SceneTest
     {
         Open(level, unlocked);
         Assert.Equal(expected, UserPrefs.unlockLevelsArrays[0]);
+    }
+
+    [Fact]
+    public void Finishing_the_newest_level_of_a_later_episode_raises_that_episode_s_count()
+    {
+        UserPrefs.currentEpisode = 2;
+        UserPrefs.unlockLevelsArrays = new[] { 18, 5 };
+        Open(4, 18);
+        Assert.Equal(new[] { 18, 6 }, UserPrefs.unlockLevelsArrays);
     }
 
     [Fact]

@@ -67,7 +67,7 @@ public class RateUsTests : SceneTest
         Assert.True(Variables.neverRateUs && UserPrefs.isRatesUS);
         Assert.Null(GameObject.FindWithTag("RateUs"));
         Assert.True(Find<CanvasGroup>("Hud").interactable);
-        Assert.Equal(GameManager.GameState.MAINMENU, Game.currentGameState);
+        Assert.Equal(GameManager.GameState.LEVELCOMPLETE, Game.currentGameState);
 
         foreach (int button in new[] { 1, 2 })
         {

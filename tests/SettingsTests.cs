@@ -26,7 +26,7 @@ public class SettingsTests : SceneTest
         Assert.Equal(1, PlayerPrefs.GetInt("isSound", 0));
 
         panel[2].BtnOnClick();
-        Assert.Equal("sound-on", sound.sprite.name);
+        Assert.Equal("sound-off", sound.sprite.name);
         Assert.True(Sound.musicSource.mute);
         Assert.Equal(0, PlayerPrefs.GetInt("isSound", 1));
 
