@@ -9,7 +9,7 @@ public class LevelCompleteListener : MonoBehaviour
 {
     GameObject manager;
     public Button btnNext, btn_Home, btn_retry;
-    Button Group1,Group2,Group3;
+    Button btnPause, btnCamera, btnAttack;
     // Use this for initialization
     void Start()
     {
@@ -23,12 +23,12 @@ public class LevelCompleteListener : MonoBehaviour
         #region Disabling buttons in-between screen
         // These objects are looked up by name, so each must exist in the scene or Start throws
         // before the unlock and save run.
-        Group1 = GameObject.Find("btn_Pause").GetComponent<Button>();
-        Group2 = GameObject.Find("btn_Camera").GetComponent<Button>();
-        Group3 = GameObject.Find("JumpAttack").GetComponent<Button>();
-        Group1.interactable = false;
-        Group2.interactable = false;
-        Group3.interactable = false;
+        btnPause = GameObject.Find("btn_Pause").GetComponent<Button>();
+        btnCamera = GameObject.Find("btn_Camera").GetComponent<Button>();
+        btnAttack = GameObject.Find("JumpAttack").GetComponent<Button>();
+        btnPause.interactable = false;
+        btnCamera.interactable = false;
+        btnAttack.interactable = false;
         #endregion
 
         manager = GameObject.Find("Manager");

@@ -10,7 +10,7 @@ public class LevelExitListener : MonoBehaviour
 {
     GameObject manager;
     AudioSource HornAudioSource;
-    Button Group1,Group2,Group3;
+    Button btnPause, btnCamera, btnAttack;
 
     // Use this for initialization
     void Start()
@@ -23,12 +23,12 @@ public class LevelExitListener : MonoBehaviour
         #endregion
 
         #region Disabling buttons in-between screen
-        Group1 = GameObject.Find("btn_Pause").GetComponent<Button>();
-        Group2 = GameObject.Find("btn_Camera").GetComponent<Button>();
-        Group3 = GameObject.Find("JumpAttack").GetComponent<Button>();
-        Group1.interactable = false;
-        Group2.interactable = false;
-        Group3.interactable = false;
+        btnPause = GameObject.Find("btn_Pause").GetComponent<Button>();
+        btnCamera = GameObject.Find("btn_Camera").GetComponent<Button>();
+        btnAttack = GameObject.Find("JumpAttack").GetComponent<Button>();
+        btnPause.interactable = false;
+        btnCamera.interactable = false;
+        btnAttack.interactable = false;
         #endregion
 
         manager = GameObject.Find("Manager");
@@ -72,9 +72,9 @@ public class LevelExitListener : MonoBehaviour
         if (name.Equals("btn_Resume") || name.Equals("btn_Cancel"))
         {
             HornAudioSource.mute = false;
-            Group1.interactable = true;
-            Group2.interactable = true;
-            Group3.interactable = true;
+            btnPause.interactable = true;
+            btnCamera.interactable = true;
+            btnAttack.interactable = true;
 
 			Variables.isPaused = false;
             Destroy(GameObject.FindWithTag("LevelExit"));
