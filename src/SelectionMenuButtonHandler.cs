@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
@@ -17,10 +16,10 @@ public class SelectionMenuButtonHandler : MonoBehaviour
 	{
 		if (sender.name.Equals("btn_Back"))
 		{
-			GameObject gameObject = GameObject.FindWithTag("BuyPopup");
-			if (gameObject != null)
+			GameObject buyPopup = GameObject.FindWithTag("BuyPopup");
+			if (buyPopup != null)
 			{
-				UnityEngine.Object.Destroy(gameObject);
+				Destroy(buyPopup);
 			}
 			UserPrefs.Save();
 			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.NONE);
@@ -44,7 +43,7 @@ public class SelectionMenuButtonHandler : MonoBehaviour
 			}
 			if (GameObject.FindGameObjectWithTag("LevelThankyou"))
 			{
-				UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("LevelThankyou"));
+				Destroy(GameObject.FindGameObjectWithTag("LevelThankyou"));
 			}
 			SingeltonBase<MenuManager>.Instance.SwitchNextMenu();
 			UserPrefs.Save();
