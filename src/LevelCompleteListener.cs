@@ -104,7 +104,7 @@ public class LevelCompleteListener : MonoBehaviour
 
         // The loading overlay comes from Resources. If the asset is missing, Load returns null and
         // Instantiate throws.
-        Instantiate(Resources.Load(("uGUIMenus/Loading")));
+        Instantiate(Resources.Load("uGUIMenus/Loading"));
         manager.GetComponent<PauseResume>().resumeGame();
 
         Time.timeScale = 1;
@@ -126,7 +126,7 @@ public class LevelCompleteListener : MonoBehaviour
 
         manager.GetComponent<PauseResume>().resumeGame();
         Time.timeScale = 1; SingeltonBase<AdsManager>.Instance.ShowMopubAdOnLevelEnd();
-        Instantiate(Resources.Load(("uGUIMenus/Loading")));
+        Instantiate(Resources.Load("uGUIMenus/Loading"));
         FindObjectOfType<Radar>().enabled = false;
         NextLevel();
     }   
@@ -153,7 +153,7 @@ public class LevelCompleteListener : MonoBehaviour
         {
             if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length)
             {
-                UserPrefs.episodeUnlockArray[(UserPrefs.currentEpisode)] = true;
+                UserPrefs.episodeUnlockArray[UserPrefs.currentEpisode] = true;
                 UserPrefs.currentLevel = 0;
                 UserPrefs.Save();
                 setMissionType();

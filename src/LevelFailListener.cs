@@ -95,7 +95,7 @@ public class LevelFailListener : MonoBehaviour
                 Application.LoadLevel("MenuScene");
             }
         }
-        else if ((UserPrefs.currentLevel + 1) < UserPrefs.unlockLevelsArrays[(UserPrefs.currentEpisode - 1)])
+        else if ((UserPrefs.currentLevel + 1) < UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1])
         {
             NextLevel();
         }
@@ -120,7 +120,7 @@ public class LevelFailListener : MonoBehaviour
         {
             if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length)
             {
-                UserPrefs.episodeUnlockArray[(UserPrefs.currentEpisode)] = true;
+                UserPrefs.episodeUnlockArray[UserPrefs.currentEpisode] = true;
                 UserPrefs.currentEpisode += 1;
                 UserPrefs.currentLevel = 0;
                 UserPrefs.Save();

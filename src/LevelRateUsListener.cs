@@ -69,7 +69,7 @@ public class LevelRateUsListener : MonoBehaviour
             // Image3. For a non-digit, GetNumericValue returns -1 and no stars are lit.
             string buttonName = gameObject.name;
             char lastChar = buttonName[buttonName.Length - 1];
-            int count = ((int) char.GetNumericValue(lastChar));
+            int count = (int)char.GetNumericValue(lastChar);
             for (int i = 1; i <= count; i++)
             {
                 string s = "Image" + i.ToString();  

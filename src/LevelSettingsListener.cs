@@ -20,8 +20,8 @@ public class LevelSettingsListener : MonoBehaviour
         // always has a source afterwards.
         if (GameObject.FindWithTag("Referrer") == null)
         {
-            GameObject prefab = (GameObject)Instantiate(Resources.Load("Referrer"));
-            references = prefab.GetComponent<ReferenceScript>();
+            GameObject referrer = (GameObject)Instantiate(Resources.Load("Referrer"));
+            references = referrer.GetComponent<ReferenceScript>();
         }
         else
         {
@@ -84,16 +84,14 @@ public class LevelSettingsListener : MonoBehaviour
         {
 
             UserPrefs.isSound = false;
-            Sprite closed = references.GetSprite("sound-off");
-            btnSound.GetComponent<Image>().sprite = closed;
+            btnSound.GetComponent<Image>().sprite = references.GetSprite("sound-off");
             SingeltonBase<SoundManager>.Instance.MuteMusic();
 
         }
         else
         {
             UserPrefs.isSound = true;
-            Sprite open = references.GetSprite("sound-on");
-            btnSound.GetComponent<Image>().sprite = open;
+            btnSound.GetComponent<Image>().sprite = references.GetSprite("sound-on");
             SingeltonBase<SoundManager>.Instance.UnMuteMusic();
         }
         UserPrefs.Save();

@@ -23,20 +23,19 @@ public class RateUsContoller : MonoBehaviour
 
         // The last character of the button name gives the star count, so a name ending in "3"
         // lights Image1 to Image3. A non-digit gives -1, and then neither loop runs.
-        string name = this.name;
         int number = (int)char.GetNumericValue(name[name.Length - 1]);
 
         //fill the stars
         for (int i = 1; i <= number; i++)
         {
-            string tagFilled = "Image" + (i).ToString();
+            string tagFilled = "Image" + i.ToString();
             filledStarsPanel.transform.FindChild(tagFilled).gameObject.SetActive(true);
         }
 
         //empty the stars
         for (int j = 1; j <= number; j++)
         {
-            string tagEmpty = "Image" + (j).ToString();
+            string tagEmpty = "Image" + j.ToString();
             emptyStarsPanel.transform.FindChild(tagEmpty).gameObject.SetActive(false);
         }
 
